@@ -1,4 +1,3 @@
-using com.evrivo.lib.BlazorComponents.Components.Utils;
 using Microsoft.AspNetCore.Components;
 using System;
 using System.Globalization;

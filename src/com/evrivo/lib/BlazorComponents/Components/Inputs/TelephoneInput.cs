@@ -1,4 +1,3 @@
-using com.evrivo.lib.BlazorComponents.Components.Utils;
 using com.evrivo.lib.NetStandard.PhoneUtils.Exceptions;
 using Microsoft.AspNetCore.Components;
 using System;
