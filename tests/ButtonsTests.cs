@@ -109,6 +109,7 @@ namespace com.evrivo.lib.BlazorComponents.Tests
         [Theory]
         [InlineData("/page", "http://app/back?x=1", "/page?callbackUri=http%3A%2F%2Fapp%2Fback%3Fx%3D1")]
         [InlineData("/page?a=1&callbackUri=old", "http://app/", "/page?a=1&callbackUri=http%3A%2F%2Fapp%2F")]
+        [InlineData("/page?callbackUri=old&tab=2", "http://app/", "/page?tab=2&callbackUri=http%3A%2F%2Fapp%2F")]
         [InlineData("/page", null, "/page?callbackUri=http%3A%2F%2Flocalhost%2F")]
         public void NavLinkWithCallback_adds_the_encoded_callbackUri_once(string href, string? callBack, string expected)
         {

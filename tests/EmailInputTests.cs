@@ -36,6 +36,16 @@ namespace com.evrivo.lib.BlazorComponents.Tests
         }
 
         [Fact]
+        public void EmailInput_trims_the_addresses_after_a_separator()
+        {
+            var cut = RenderFilled("a@b.fr; c@d.fr", "Objet", "Bonjour");
+
+            Send(cut);
+
+            Assert.Equal(new[] { "a@b.fr", "c@d.fr" }, Assert.Single(_sent).EmailAddresses);
+        }
+
+        [Fact]
         public void EmailInput_empty_fields_and_malformed_address_show_their_errors_and_send_nothing()
         {
             var cut = RenderFilled("", "", " ");

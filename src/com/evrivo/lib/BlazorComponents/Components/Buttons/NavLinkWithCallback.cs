@@ -23,7 +23,7 @@ namespace com.evrivo.lib.BlazorComponents.Components.Buttons
             string href = Href;
 
             // Cleaning url before adding the callback uri. (to prevent url exceeding 2048 chars)
-            href = Regex.Replace(href, @"[?&]+[cC][Aa][Ll][Ll][Bb][Aa][Cc][Kk][Uu][Rr][Ii]=[^&]*", "");
+            href = Regex.Replace(href, @"(?<=[?&])[cC][Aa][Ll][Ll][Bb][Aa][Cc][Kk][Uu][Rr][Ii]=[^&]*&?", "");
 
             // Adding ? if needed.
             if (!href.EndsWith("?") && !href.EndsWith("&"))

@@ -29,8 +29,8 @@ namespace com.evrivo.lib.BlazorComponents.Components.Inputs
                 return;
             }
 
-            // Addresses are split on ";" only, so spaces after a separator stay in the entries.
-            var mailList = Destinataires.Split(";");
+            // Addresses are split on ";" and trimmed, so spaces after a separator are dropped.
+            var mailList = Destinataires.Split(";", StringSplitOptions.TrimEntries);
 
             EmailComponentData emailComponentData = new EmailComponentData
             {
