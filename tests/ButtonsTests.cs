@@ -31,7 +31,7 @@ namespace com.evrivo.lib.BlazorComponents.Tests
         }
 
         [Fact]
-        public void IconMenu_icon_click_opens_on_default_sides_and_second_click_or_Toggle_closes()
+        public async Task IconMenu_icon_click_opens_on_default_sides_and_second_click_or_Toggle_closes()
         {
             var cut = Render<IconMenu>(p => p
                 .Add(c => c.FaIcon, "fa-bars")
@@ -47,9 +47,9 @@ namespace com.evrivo.lib.BlazorComponents.Tests
             cut.Find("i.fa").Click();
             Assert.Empty(cut.FindAll(".context-menu"));
 
-            cut.InvokeAsync(cut.Instance.Toggle);
+            await cut.InvokeAsync(cut.Instance.Toggle);
             Assert.NotEmpty(cut.FindAll(".context-menu"));
-            cut.InvokeAsync(cut.Instance.Toggle);
+            await cut.InvokeAsync(cut.Instance.Toggle);
             Assert.Empty(cut.FindAll(".context-menu"));
         }
 
