@@ -50,15 +50,15 @@ namespace com.evrivo.lib.BlazorComponents.Tests
         {
             var cut = RenderFilled("", "", " ");
             Send(cut);
-            Assert.Equal(new[] { "Le champ destinataire est vide", "Le champ objet est vide", "Le champ message est vide" },
-                cut.FindAll(".email-error").Select(e => e.TextContent));
+            cut.WaitForAssertion(() => Assert.Equal(new[] { "Le champ destinataire est vide", "Le champ objet est vide", "Le champ message est vide" },
+                cut.FindAll(".email-error").Select(e => e.TextContent)));
 
             cut.FindAll("input")[0].Change("a@b.fr,c@d.fr");
             cut.FindAll("input")[1].Change("Objet");
             cut.Find("textarea").Change("Bonjour");
             Send(cut);
-            Assert.Equal(new[] { "Un email n'est pas correct ou les emails ne sont pas séparé par un \";\"", "", "" },
-                cut.FindAll(".email-error").Select(e => e.TextContent));
+            cut.WaitForAssertion(() => Assert.Equal(new[] { "Un email n'est pas correct ou les emails ne sont pas séparé par un \";\"", "", "" },
+                cut.FindAll(".email-error").Select(e => e.TextContent)));
 
             Assert.Empty(_sent);
         }
