@@ -132,6 +132,14 @@ namespace com.evrivo.lib.BlazorComponents.Tests
 
             cut.Find("select").Change(options[2].GetAttribute("value"));
             cut.WaitForAssertion(() => Assert.Equal(new[] { $"value:{blue}", "change", "changeAsync" }, _log));
+
+            // The empty option of a non-nullable TValue gives its default.
+            var numbers = Render<SelectInput<int>>(p => p
+                .Add(c => c.StartEmptyValue, true)
+                .Add(c => c.Value, 1)
+                .Add(c => c.ValueChanged, (int v) => _log.Add($"int:{v}")));
+            numbers.Find("select").Change("");
+            Assert.Equal("int:0", _log.Last());
         }
 
         [Fact]

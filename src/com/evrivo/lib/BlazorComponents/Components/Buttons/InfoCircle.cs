@@ -29,7 +29,7 @@ namespace com.evrivo.lib.BlazorComponents.Components.Buttons
         /// declarations.
         /// </summary>
         [Parameter]
-        public string Style { get; set; } = "1.5rem";
+        public string Style { get; set; } = "";
 
         [Parameter]
         public string Class { get; set; } = "info-circle-default-color";

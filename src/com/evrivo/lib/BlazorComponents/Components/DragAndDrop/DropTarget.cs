@@ -37,9 +37,12 @@ __builder.CloseElement();
         private void OnDrop()
         {
             // Nothing is done when no handler is set or the zones differ. The cast throws if the
-            // stored data is not a T.
+            // stored data is not a T. Handed data is cleared so a later drop does not hand it again.
             if(Drop!=null && DragAndDropService.Accepts(Zone))
+            {
                 Drop.Invoke((T)DragAndDropService.Data);
+                DragAndDropService.ClearData();
+            }
         }
 
         [Inject]

@@ -69,7 +69,7 @@ __builder.CloseElement();
             }
             
 __builder.OpenElement(10, "select");
-__builder.AddAttribute(11, "onchange", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.ChangeEventArgs>(this, (arg) => { selectChanged(arg); }));
+__builder.AddAttribute(11, "onchange", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.ChangeEventArgs>(this, selectChanged));
 __builder.AddAttribute(12, "style", SelectStyle);
 __builder.AddAttribute(13, "class", SelectClass);
 
@@ -101,14 +101,15 @@ __builder.CloseElement();
         }
 
         /// <summary>
-        /// This is async void, so exceptions thrown by the callbacks are not surfaced to the event
-        /// callback that calls it.
+        /// Returns a Task, so exceptions thrown by the callbacks reach the event callback that
+        /// awaits it.
         /// </summary>
-        private async void selectChanged(ChangeEventArgs args) 
+        private async Task selectChanged(ChangeEventArgs args) 
         {
             
-            // With no value, "{}" is deserialised instead.
-            Value = JsonConvert.DeserializeObject<TValue>(args.Value?.ToString()??"{}");
+            // With no value, "{}" is deserialised instead. The empty option gives "", which
+            // becomes TValue's default.
+            Value = args.Value?.ToString() == "" ? default : JsonConvert.DeserializeObject<TValue>(args.Value?.ToString()??"{}");
             // The two-way binding is updated first, then the plain callback, then the async
             // callback.
             await ValueChanged.InvokeAsync(Value);
