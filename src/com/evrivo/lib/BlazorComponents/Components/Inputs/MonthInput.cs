@@ -22,7 +22,7 @@ namespace com.evrivo.lib.BlazorComponents.Components.Inputs
             set 
             {
                 _year = value;
-                SetValut();
+                SetValue();
                 
             }
         }
@@ -32,7 +32,7 @@ namespace com.evrivo.lib.BlazorComponents.Components.Inputs
             set
             {
                 _month = value;
-                SetValut();
+                SetValue();
             }
         }
 
@@ -40,7 +40,7 @@ namespace com.evrivo.lib.BlazorComponents.Components.Inputs
         /// Each dropdown change writes through to Value so the date is rebuilt from the current
         /// month and year. The day is always 1, so the date is valid for any month from 1 to 12.
         /// </summary>
-        private void SetValut()
+        private void SetValue()
         {
             Value = new DateTime(_year, _month, 1);
         }
@@ -93,7 +93,7 @@ namespace com.evrivo.lib.BlazorComponents.Components.Inputs
 
             }
             // The setter writes the backing fields directly. Going through the properties would
-            // call SetValut and re-enter this setter.
+            // call SetValue and re-enter this setter.
             set
             {
                 _year = value.Year;
