@@ -33,19 +33,19 @@ __builder.CloseElement();
 
         public async Task OnChangeEvent(ChangeEventArgs arg)
         {
-            string newEmail = arg?.Value?.ToString();
-            if (string.IsNullOrWhiteSpace(newEmail))
+            string val = arg?.Value?.ToString();
+            if (string.IsNullOrWhiteSpace(val))
             {
                 BoundValue = null;
             }
             else
             {
-                int test = 0;
-                // Text that does not parse, including values beyond the Int32 range, leaves test
+                int valInt = 0;
+                // Text that does not parse, including values beyond the Int32 range, leaves valInt
                 // at 0, so the bound value becomes 0 rather than staying unchanged. Parsing is
                 // fixed to en-US, so "1,234" reads as 1234 whatever the server culture is.
-                _ = int.TryParse(newEmail, NumberStyles.Number, CultureInfo.GetCultureInfo("en-US"), out test);
-                BoundValue = test;
+                _ = int.TryParse(val, NumberStyles.Number, CultureInfo.GetCultureInfo("en-US"), out valInt);
+                BoundValue = valInt;
             }
             OnChange?.Invoke();
             if (OnChangeAsync == null)
@@ -55,18 +55,18 @@ __builder.CloseElement();
 
         private async Task OnInputEvent(ChangeEventArgs arg)
         {
-            string newEmail = arg?.Value?.ToString();
-            if (string.IsNullOrWhiteSpace(newEmail))
+            string val = arg?.Value?.ToString();
+            if (string.IsNullOrWhiteSpace(val))
             {
                 BoundValue = null;
             }
             else
             {
-                int test = 0;
+                int valInt = 0;
                 // Unlike the change handler, this parse uses the current culture and integer-only
                 // styles, so "1,234" gives 0 while typing but 1234 on change.
-                _ = int.TryParse(newEmail , out test);
-                BoundValue = test;
+                _ = int.TryParse(val , out valInt);
+                BoundValue = valInt;
             }
             OnInput?.Invoke();
             if (OnInputAsync == null)

@@ -31,18 +31,18 @@ __builder.CloseElement();
 
         public async Task OnChangeEvent(ChangeEventArgs arg)
         {
-            string newEmail = arg?.Value?.ToString();
-            if (string.IsNullOrWhiteSpace(newEmail))
+            string val = arg?.Value?.ToString();
+            if (string.IsNullOrWhiteSpace(val))
             {
                 BoundValue = null;
             }
             else
             {
-                long test = 0;
+                long valLong = 0;
                 // en-US with NumberStyles.Number accepts group separators, so "9,000" gives 9000.
                 // Failure or overflow yields 0.
-                _ = long.TryParse(newEmail, NumberStyles.Number, CultureInfo.GetCultureInfo("en-US"), out test);
-                BoundValue = test;
+                _ = long.TryParse(val, NumberStyles.Number, CultureInfo.GetCultureInfo("en-US"), out valLong);
+                BoundValue = valLong;
             }
             OnChange?.Invoke();
             if (OnChangeAsync == null)
@@ -52,18 +52,18 @@ __builder.CloseElement();
 
         private async Task OnInputEvent(ChangeEventArgs arg)
         {
-            string newEmail = arg?.Value?.ToString();
-            if (string.IsNullOrWhiteSpace(newEmail))
+            string val = arg?.Value?.ToString();
+            if (string.IsNullOrWhiteSpace(val))
             {
                 BoundValue = null;
             }
             else
             {
-                long test = 0;
+                long valLong = 0;
                 // The current-culture, integer-only parse can disagree with the change handler on
                 // the same text.
-                _ = long.TryParse(newEmail, out test);
-                BoundValue = test;
+                _ = long.TryParse(val, out valLong);
+                BoundValue = valLong;
             }
             OnInput?.Invoke();
             if (OnInputAsync == null)
