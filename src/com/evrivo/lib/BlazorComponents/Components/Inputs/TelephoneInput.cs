@@ -96,7 +96,7 @@ __builder.CloseElement();
             }
         }
 
-        public delegate void OnExceptionMethod(InvalidPhoneNumberFormatException expetion);
-        public delegate Task OnExceptionMethodAsync(InvalidPhoneNumberFormatException expetion);
+        public delegate void OnExceptionMethod(InvalidPhoneNumberFormatException exception);
+        public delegate Task OnExceptionMethodAsync(InvalidPhoneNumberFormatException exception);
     }
 }
